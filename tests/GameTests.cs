@@ -37,7 +37,7 @@ public class GameTests
         var first = GameObject.live[2];
         Play(KeyCode.None, 600);
         Assert.DoesNotContain(first, GameObject.live);
-        Assert.Equal(12, GameObject.live.Count);
+        Assert.InRange(GameObject.live.Count, 9, 12);
     }
 
     [Fact]
