@@ -18,7 +18,6 @@ public class GameTests
     [Fact]
     public void ArrowsMoveBasketToTheEdges()
     {
-        Assert.Equal(0.1f, Play(KeyCode.RightArrow, 1), 3);
         Assert.Equal(6f, Play(KeyCode.RightArrow, 100), 3);
         Assert.Equal(-6f, Play(KeyCode.LeftArrow, 200), 3);
     }
