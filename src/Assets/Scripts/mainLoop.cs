@@ -41,11 +41,11 @@ public class mainLoop : MonoBehaviour
     {
         if (Input.GetKey(KeyCode.LeftArrow) && Basket.transform.position.x > -boundary.x + basketSize.x / 2)
         {
-            moveBasket(new Vector2(-1, 0));
+            moveBasket(Vector2.left);
         }
         else if (Input.GetKey(KeyCode.RightArrow) && Basket.transform.position.x < boundary.x - basketSize.x / 2)
         {
-            moveBasket(new Vector2(1, 0));
+            moveBasket(Vector2.right);
         }
         else if (Input.GetKey(KeyCode.Escape))
         {

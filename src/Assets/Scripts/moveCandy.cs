@@ -33,7 +33,7 @@ public class moveCandy : MonoBehaviour
     {
         if (transform.position.y > -boundary.y - GetComponent<SpriteRenderer>().bounds.size.y / 2)
         {
-            transform.Translate(new Vector3(0,-1,0) * currentSpeed * Time.deltaTime);
+            transform.Translate(Vector3.down * currentSpeed * Time.deltaTime);
         }
         else if (transform.position.y <= -boundary.y - GetComponent<SpriteRenderer>().bounds.size.y / 2)
         {
