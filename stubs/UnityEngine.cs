@@ -9,12 +9,13 @@ public record Vector3(float x, float y, float z)
 {
     public static Vector3 down = new(0, -1, 0);
 
-    public static Vector2 left = new(-1, 0), right = new(1, 0);
-
     public static Vector3 operator *(Vector3 v, float f) => new(v.x * f, v.y * f, v.z * f);
 }
 
-public record Vector2(float x, float y) : Vector3(x, y, 0);
+public record Vector2(float x, float y) : Vector3(x, y, 0)
+{
+    public static Vector2 left = new(-1, 0), right = new(1, 0);
+}
 
 public record Bounds(Vector3 size);
 
